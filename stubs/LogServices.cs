@@ -1,4 +1,4 @@
-// Stand-in for the log services core package, which no registry serves: only the members this library uses.
+// Stand-in for the log services core package, which no registry serves.
 using System;
 
 namespace CYDAVIK.LogServices.V1.Interfaces
