@@ -36,6 +36,8 @@ namespace CYDAVIK.LogServices.Configuration.Json.V1.Core
             //check version
             if (config.Version != "1.0") throw new LogServiceException("Unsupported log config version: " + config.Version);
 
+            if (config.Writers == null) throw new LogServiceException("Log config has no writers");
+
             //check writer binding
             foreach (LogWriterConfig writerConfig in config.Writers)
             {
